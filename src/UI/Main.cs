@@ -17,6 +17,119 @@ namespace QQ.UI
     /// </summary>
     public partial class Main : Form
     {
+        /// <summary>
+        /// 植物监控列表及扫描缓冲
+        /// </summary>
+        private List<FarmlandStatus> ListFarmLandHarvest = new List<FarmlandStatus>();
+        private List<FarmlandStatus> ListFarmLandHarvest_Temp = new List<FarmlandStatus>();
+        /// <summary>
+        /// 动物监控列表及扫描缓冲
+        /// </summary>
+        private List<AnimalBaseInfo> ListAnimalLandHarvest = new List<AnimalBaseInfo>();
+        private List<AnimalBaseInfo> ListAnimalLandHarvest_Temp = new List<AnimalBaseInfo>();
+        /// <summary>
+        /// 动物监控列表是否已绑定
+        /// </summary>
+        private bool IsAnimalHarvestList = false;
+        private bool isNeedScanAll = false;
+        private bool isNeedScanAllAnimal = false;
+        /// <summary>
+        /// 我的农场
+        /// </summary>
+        private FarmBase farm = new FarmBase();
+        private List<QQ.Model.Friend> listFriend;
+        /// <summary>
+        /// 正在扫描的好友
+        /// </summary>
+        private int selectFriendIndex = 0;
+        private Thread threadScanAll;
+        private Thread threadScanFriend;
+
+        public Main()
+        {
+            InitializeComponent();
+            this.dgHarvestList.AutoGenerateColumns = false;
+            this.dgHarvestAnimalList.AutoGenerateColumns = false;
+        }
+
+        private void Main_Load(object sender, EventArgs e)
+        {
+            this.threadScanAll = new Thread(new ThreadStart(this.ScanAllFriend));
+            this.threadScanAll.Start();
+        }
+
+        private void Main_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // 扫描线程随窗口结束, 不再对关闭中的窗口调用Invoke
+            if (this.threadScanAll != null)
+                this.threadScanAll.Abort();
+            if (this.threadScanFriend != null)
+                this.threadScanFriend.Abort();
+        }
+
+        /// <summary>
+        /// 按服务器时间校准, 读取好友列表, 依次扫描每个好友
+        /// </summary>
+        private void ScanAllFriend()
+        {
+            try
+            {
+                HttpHelper.TimeSpanServer = QQ.BLL.Friend.GetServerTime().Time - (int)(DateTime.Now - HttpHelper.dt1970).TotalSeconds;
+                listFriend = QQ.BLL.Friend.GetFriendList();
+                for (int i = 0; i < listFriend.Count; i++)
+                {
+                    selectFriendIndex = i;
+                    ScanFriendFarm();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.LogError("扫描好友时失败:" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 在新线程中扫描listFriend[selectFriendIndex]
+        /// </summary>
+        private void ThreadScanFriendFarm()
+        {
+            this.threadScanFriend = new Thread(new ThreadStart(this.ScanFriendFarm));
+            this.threadScanFriend.Start();
+        }
+
+        /// <summary>
+        /// 扫描一个好友的农场和牧场, 并刷新两个监控列表
+        /// </summary>
+        private void ScanFriendFarm()
+        {
+            try
+            {
+                QQ.Model.Friend friend = listFriend[selectFriendIndex];
+                List<FarmlandStatus> listFarmland = QQ.BLL.Friend.GetFriendFarm(friend.userId).ListFarmlandStatus;
+                for (int i = 0; i < listFarmland.Count; i++)
+                {
+                    listFarmland[i].UserId = friend.userId;
+                    listFarmland[i].UserName = friend.userName;
+                    listFarmland[i].PlaceId = i;
+                    GetFarLandHarvestList(listFarmland[i]);
+                }
+                FarmListClone();
+                HarvestListBind();
+                foreach (AnimalBaseInfo animal in QQ.BLL.Friend.GetFriendAnimal(friend.userId))
+                {
+                    animal.UserId = friend.userId;
+                    animal.UserName = friend.userName;
+                    GetAnimalHarvestList(animal);
+                }
+                ListAnimalLandHarvest = new List<AnimalBaseInfo>(ListAnimalLandHarvest_Temp);
+                HarvestAnimalListBind();
+            }
+            catch (Exception ex)
+            {
+                Log.LogError("扫描好友农场时失败:" + ex.Message);
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -75,6 +188,10 @@ namespace QQ.UI
             catch
             { }
 
+        }
+        private FarmlandStatus CloneFarmLand(FarmlandStatus farmlandStatus)
+        {
+            return (FarmlandStatus)farmlandStatus.Clone();
         }
         private void GetAnimalHarvestList(AnimalBaseInfo animal)
         {
@@ -274,6 +391,16 @@ namespace QQ.UI
                 }
             }
         }
+        private void dgHarvestList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                Harvest(((FarmlandStatus)this.dgHarvestList.Rows[e.RowIndex].DataBoundItem).UserId);
+        }
+        private void dgHarvestAnimalList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                Harvest(((AnimalBaseInfo)this.dgHarvestAnimalList.Rows[e.RowIndex].DataBoundItem).UserId);
+        }
         private QQ.Model.Friend GetFriendById(int friendId)
         {
 
@@ -310,6 +437,47 @@ namespace QQ.UI
                 ListFarmLandHarvest.Sort();
                 this.Invoke(new Action<bool>(HarvestListGridBind), true);            
             }
+        }
+        /// <summary>
+        /// 切换植物和动物监控列表, 组框标题随显示的列表
+        /// </summary>
+        private void rbFarmList_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dgHarvestList.Visible = this.rbFarmList.Checked;
+            this.dgHarvestAnimalList.Visible = !this.rbFarmList.Checked;
+            if (this.rbFarmList.Checked)
+            {
+                this.gbHarvest.Text = "植物监控列表(将在好友扫描后显示)";
+                HarvestListGridBind(true);
+            }
+            else
+            {
+                this.gbHarvest.Text = "动物监控列表(将在好友扫描后显示)";
+                if (IsAnimalHarvestList)
+                    HarvestListAnimalGridBind(true);
+            }
+        }
+        /// <summary>
+        /// 每秒重画, 剩余时间随之倒数
+        /// </summary>
+        private void timerHarvestList_Tick(object sender, EventArgs e)
+        {
+            this.dgHarvestList.Invalidate();
+        }
+        private void timerHarvestAnimalList_Tick(object sender, EventArgs e)
+        {
+            if (IsAnimalHarvestList)
+                this.dgHarvestAnimalList.Invalidate();
+        }
+        /// <summary>
+        /// 打开农场或牧场仓库
+        /// </summary>
+        private void btnStore_Click(object sender, EventArgs e)
+        {
+            Store store = new Store();
+            store.isFarm = sender == this.btnFarmStore;
+            store.myUserId = WebConfig.UserId;
+            store.Show(this);
         }
         
     }

@@ -57,9 +57,10 @@ namespace QQ.UI
                 this.btnSale.Text = "卖出所有";
             }
             // Loading runs on a worker thread so the window can show "加载中..." while the storehouse
-            // is fetched.
+            // is fetched. It starts on Load, once the window has its handle for Invoke and the caller
+            // has set isFarm and myUserId.
             this.thread = new Thread(new ThreadStart(this.Bind));
-            this.thread.Start();
+            base.Load += delegate { this.thread.Start(); };
         }
 
         /// <summary>
@@ -147,7 +148,7 @@ namespace QQ.UI
                         if ((bool)cell.FormattedValue)
                         {
                             // Each ticked CId gets an encoded comma in front. For example, ticked
-                            // 5 and 7 give "%2C5%2C7".
+                            // 5 and 7 give "%2C5%2C7", and the leading comma is dropped below: "5%2C7".
                             str = str + "%2C" + this.listStore[num].CId;
                         }
                     }
@@ -159,7 +160,7 @@ namespace QQ.UI
                     // together even when a row throws.
                     num++;
                 }
-                str = ("|" + str).Replace("%2C|", "");
+                str = ("|" + str).Replace("|%2C", "");
                 this.feedIds = str;
             }
             // This runs on the UI thread, so the window waits for the sale and the reload.
