@@ -19,18 +19,28 @@ namespace QQ.Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value).ToArray();
         }
 
+        /// <summary>
+        /// Shows the main window and waits until its scan has bound both lists.
+        /// </summary>
+        static Main ShowScanned()
+        {
+            Main main = new Main();
+            main.Show();
+            Helpers.PumpUntil(() => Helpers.Find<GroupBox>(main, "gbHarvest").Text == "植物监控列表(共2个)"
+                && Helpers.Find<DataGridView>(main, "dgHarvestAnimalList").DataSource != null);
+            return main;
+        }
+
         [Fact]
         public void ScanListsGrowingPlotsAndAnimalsSoonestFirst()
         {
             FarmServer server = Helpers.StartServer(Seed);
-            Main main = new Main();
+            Main main = ShowScanned();
             try
             {
-                main.Show();
                 GroupBox gbHarvest = Helpers.Find<GroupBox>(main, "gbHarvest");
                 DataGridView plants = Helpers.Find<DataGridView>(main, "dgHarvestList");
                 DataGridView animals = Helpers.Find<DataGridView>(main, "dgHarvestAnimalList");
-                Helpers.PumpUntil(() => gbHarvest.Text == "植物监控列表(共2个)");
                 Assert.Equal(new object[] { "小明", "小明" }, Column(plants, 0));
                 Assert.Equal(new object[] { "白萝卜", "玉米" }, Column(plants, 1));
                 Assert.Matches(@"^01:(39:\d\d|40:00)$", (string)plants.Rows[0].Cells[2].Value);
@@ -53,13 +63,11 @@ namespace QQ.Tests
         public void DoubleClickOnARowRescansThatFriend()
         {
             FarmServer server = Helpers.StartServer(Seed);
-            Main main = new Main();
+            Main main = ShowScanned();
             try
             {
-                main.Show();
                 GroupBox gbHarvest = Helpers.Find<GroupBox>(main, "gbHarvest");
                 DataGridView plants = Helpers.Find<DataGridView>(main, "dgHarvestList");
-                Helpers.PumpUntil(() => gbHarvest.Text == "植物监控列表(共2个)" && Helpers.Find<DataGridView>(main, "dgHarvestAnimalList").DataSource != null);
 
                 lock (server.State)
                     server.State.friends[0].plots.Add(new Plot { a = 7, q = 100 });
