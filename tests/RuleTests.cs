@@ -44,6 +44,7 @@ namespace QQ.Tests
             Assert.Equal(2, farm.Level);
             Assert.Equal(600, farm.LevelExperince);
             Assert.Equal(500, farm.needExperice);
+            Assert.Equal(500, JsonConvert.DeserializeObject<FriendFarm>("{exp:700}").needExperice);
             Assert.Equal(1, JsonConvert.DeserializeObject<FriendFarm>("{exp:599}").Level);
         }
 

@@ -31,10 +31,12 @@ namespace QQ.Tests
                 Assert.Equal(new object[] { "白萝卜", "胡萝卜", "草莓" }, farmGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                 Assert.Equal(new object[] { true, false, false }, farmGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
                 Assert.Equal("总价值:740", Helpers.Find<Label>(farm, "lblTotolPrice").Text);
+                Assert.Equal("卖出选择项", Helpers.Find<Button>(farm, "btnSale").Text);
 
                 DataGridView ranchGrid = Helpers.Find<DataGridView>(ranch, "dgStore");
                 Assert.Equal(new object[] { "鸡蛋", "兔毛" }, ranchGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                 Assert.Equal("总价值:258", Helpers.Find<Label>(ranch, "lblTotolPrice").Text);
+                Assert.Equal("卖出所有", Helpers.Find<Button>(ranch, "btnSale").Text);
             }
             finally
             {

@@ -43,8 +43,7 @@ namespace QQ.Model
             get
             {
                 // Exp is divided by 25 as an integer first. Level n starts at 100*n*(n+1) exp, so
-                // 600 exp gives sqrt(25)=5, (5-1)/2 = level 2. Reading this also caches level for
-                // needExperice.
+                // 600 exp gives sqrt(25)=5, (5-1)/2 = level 2.
                 level = Convert.ToInt32(Math.Floor((Math.Sqrt((experice / 25 + 1)) - 1) / 2));
                 return level;
             }
@@ -61,14 +60,13 @@ namespace QQ.Model
 
                 int alllExp = 0;
                 // Adds up the exp of every finished level; at level 2 that is 200+400=600.
-                for (int i = 0; i <= level - 1; i++)
+                for (int i = 0; i <= this.Level - 1; i++)
                 {
                     alllExp += 200 + i * 200;
                 }
 
-                // Uses the cached level and maxExp, so Level and then LevelExperince must be read
-                // first or both are 0. Example: 700 exp, level 2 gives 600-(700-600)=500.
-                return maxExp - (experice - alllExp);
+                // Example: 700 exp, level 2 gives 600-(700-600)=500.
+                return this.LevelExperince - (experice - alllExp);
             }
         }
 
@@ -80,8 +78,8 @@ namespace QQ.Model
         {
             get
             {
-                // Level n needs 200*(n+1) exp; cached for needExperice.
-                maxExp = 200 + level * 200;
+                // Level n needs 200*(n+1) exp.
+                maxExp = 200 + this.Level * 200;
                 return maxExp;
             }
         }

@@ -342,16 +342,17 @@ namespace QQ.UI
             System.Net.HttpWebRequest myReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
             myReq.ContentType = "application/x-www-form-urlencoded";
             myReq.Method = "GET";
-            System.Net.HttpWebResponse HttpWResp = (System.Net.HttpWebResponse)myReq.GetResponse();
-            System.IO.Stream myStream = HttpWResp.GetResponseStream();
+            // The response, its stream and the reader are closed even when reading fails.
+            using (System.Net.HttpWebResponse HttpWResp = (System.Net.HttpWebResponse)myReq.GetResponse())
+            using (System.IO.Stream myStream = HttpWResp.GetResponseStream())
             // The response body is decoded as GB2312.
-            System.IO.StreamReader sr = new System.IO.StreamReader(myStream, System.Text.Encoding.GetEncoding("GB2312"));
-            string retString = sr.ReadToEnd();
-            sr.Close();
-            myStream.Close();
-            // Newlines, carriage returns and tabs are removed, so the page comes back as a single
-            // line.
-            return retString.Replace("\n", "").Replace("\r", "").Replace("\t", "");
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(myStream, System.Text.Encoding.GetEncoding("GB2312")))
+            {
+                string retString = sr.ReadToEnd();
+                // Newlines, carriage returns and tabs are removed, so the page comes back as a single
+                // line.
+                return retString.Replace("\n", "").Replace("\r", "").Replace("\t", "");
+            }
 
         }
         private void GetURL()

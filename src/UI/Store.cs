@@ -50,17 +50,18 @@ namespace QQ.UI
         {
             this.InitializeComponent();
             this.dgStore.AutoGenerateColumns = false;
-            // isFarm is read here inside the constructor, before any caller can assign the public
-            // field.
-            if (!this.isFarm)
-            {
-                this.btnSale.Text = "卖出所有";
-            }
             // Loading runs on a worker thread so the window can show "加载中..." while the storehouse
             // is fetched. It starts on Load, once the window has its handle for Invoke and the caller
-            // has set isFarm and myUserId.
+            // has set isFarm and myUserId; the button text is chosen then too.
             this.thread = new Thread(new ThreadStart(this.Bind));
-            base.Load += delegate { this.thread.Start(); };
+            base.Load += delegate
+            {
+                if (!this.isFarm)
+                {
+                    this.btnSale.Text = "卖出所有";
+                }
+                this.thread.Start();
+            };
         }
 
         /// <summary>
@@ -169,8 +170,9 @@ namespace QQ.UI
 
         private void dgStore_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // A double-click on the column header gives RowIndex -1.
-            if (e.RowIndex < 0)
+            // A double-click on the column header gives RowIndex -1. While a sale still runs, a
+            // second one would overwrite the item and result that the first reports.
+            if (e.RowIndex < 0 || (this.threadSale != null && this.threadSale.IsAlive))
             {
                 return;
             }
@@ -355,6 +357,7 @@ namespace QQ.UI
             catch (Exception exception)
             {
                 Log.LogError("卖出时出错:" + exception.Message);
+                this.result = new ResultBase { Direction = exception.Message };
             }
             base.Invoke(new Action<bool>(this.SetUI), new object[] { false });
             // The reload refreshes rows and the total after the message box is closed.
@@ -377,6 +380,7 @@ namespace QQ.UI
             catch (Exception exception)
             {
                 Log.LogError("全部卖出时出错:" + exception.Message);
+                this.result = new ResultBase { Direction = exception.Message };
             }
             base.Invoke(new Action<bool>(this.SetUI), new object[] { true });
             this.Bind();
