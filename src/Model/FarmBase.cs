@@ -60,7 +60,8 @@ namespace QQ.Model
 
                 int alllExp = 0;
                 // Adds up the exp of every finished level; at level 2 that is 200+400=600.
-                for (int i = 0; i <= this.Level - 1; i++)
+                int currentLevel = this.Level;
+                for (int i = 0; i <= currentLevel - 1; i++)
                 {
                     alllExp += 200 + i * 200;
                 }
