@@ -124,14 +124,14 @@ namespace QQ.Model
 
         /// <summary>
         /// The fifth argument, timeGetProduct, is stored in time and exposed as TimeGetProduct. The
-        /// third and fourth go to TimeFirstProdut and TimeMoreProduct.
+        /// third and fourth go to TimeFirstProduct and TimeMoreProduct.
         /// </summary>
         public Animal(string AnimalName, int AnimalId, int timeFirstProduct, int timeMoreProduct, int timeGetProduct, int needLevel, int buyPrice, int salePrice)
         {
             this.AnimalName = AnimalName;
             this.AnimalId = AnimalId;
             time = timeGetProduct;
-            timeFirstProdut = timeFirstProduct;
+            this.timeFirstProduct = timeFirstProduct;
             this.timeMoreProduct = timeMoreProduct;
             this.needLevel = needLevel;
             this.buyPrice = buyPrice;
@@ -169,11 +169,11 @@ namespace QQ.Model
         private int time;
 
 
-        private int timeFirstProdut;
-        public int TimeFirstProdut
+        private int timeFirstProduct;
+        public int TimeFirstProduct
         {
-            get { return timeFirstProdut; }
-            set { timeFirstProdut = value; }
+            get { return timeFirstProduct; }
+            set { timeFirstProduct = value; }
         }
 
         private int timeMoreProduct;

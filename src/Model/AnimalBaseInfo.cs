@@ -66,7 +66,7 @@ namespace QQ.Model
         /// </summary>
         private int ReadyTime
         {
-            get { return growTime + Animal.GetAnimal(cId).TimeFirstProdut; }
+            get { return growTime + Animal.GetAnimal(cId).TimeFirstProduct; }
         }
 
         /// <summary>

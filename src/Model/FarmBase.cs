@@ -58,16 +58,16 @@ namespace QQ.Model
             get
             {
 
-                int alllExp = 0;
+                int allExp = 0;
                 // Adds up the exp of every finished level; at level 2 that is 200+400=600.
                 int currentLevel = this.Level;
                 for (int i = 0; i <= currentLevel - 1; i++)
                 {
-                    alllExp += 200 + i * 200;
+                    allExp += 200 + i * 200;
                 }
 
                 // Example: 700 exp, level 2 gives 600-(700-600)=500.
-                return this.LevelExperince - (experice - alllExp);
+                return this.LevelExperince - (experice - allExp);
             }
         }
 

@@ -221,8 +221,8 @@ namespace QQ.Model
                     // PadLeft only pads to two digits; hours above 99 keep every digit.
                     int remainHour = remainTimeSecond / 3600;
                     int remainMin = (remainTimeSecond - remainHour * 3600) / 60;
-                    int remainSenod = remainTimeSecond - remainHour * 3600 - remainMin * 60;
-                    haverstTimeLeaest = remainHour.ToString().PadLeft(2, '0') + ":" + remainMin.ToString().PadLeft(2, '0') + ":" + remainSenod.ToString().PadLeft(2, '0');
+                    int remainSecond = remainTimeSecond - remainHour * 3600 - remainMin * 60;
+                    haverstTimeLeaest = remainHour.ToString().PadLeft(2, '0') + ":" + remainMin.ToString().PadLeft(2, '0') + ":" + remainSecond.ToString().PadLeft(2, '0');
                 }
                 else
                 {

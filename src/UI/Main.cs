@@ -111,7 +111,7 @@ namespace QQ.UI
                     listFarmland[i].UserId = friend.userId;
                     listFarmland[i].UserName = friend.userName;
                     listFarmland[i].PlaceId = i;
-                    GetFarLandHarvestList(listFarmland[i]);
+                    GetFarmLandHarvestList(listFarmland[i]);
                 }
                 FarmListClone();
                 HarvestListBind();
@@ -413,7 +413,7 @@ namespace QQ.UI
             }
             return null;
         }
-        private void GetFarLandHarvestList(FarmlandStatus farmlandStatus)
+        private void GetFarmLandHarvestList(FarmlandStatus farmlandStatus)
         {
             for (int i = 0; i < ListFarmLandHarvest_Temp.Count; i++)
             {

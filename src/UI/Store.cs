@@ -38,7 +38,7 @@ namespace QQ.UI
         private ResultBase result = new ResultBase();
         private Thread thread;
         private Thread threadSale;
-        private Thread threadSaleALll;
+        private Thread threadSaleAll;
         private DataGridViewTextBoxColumn Total;
         private int totalPrice = 0;
         private QQ.Model.Store store = new QQ.Model.Store();
@@ -131,8 +131,8 @@ namespace QQ.UI
 
         private void btnSale_Click(object sender, EventArgs e)
         {
-            this.threadSaleALll = new Thread(new ThreadStart(this.SaleAll));
-            this.threadSaleALll.Start();
+            this.threadSaleAll = new Thread(new ThreadStart(this.SaleAll));
+            this.threadSaleAll.Start();
         }
 
         private void btnSale_Click_1(object sender, EventArgs e)
@@ -432,9 +432,9 @@ namespace QQ.UI
             {
                 this.threadSale.Abort();
             }
-            if (this.threadSaleALll != null)
+            if (this.threadSaleAll != null)
             {
-                this.threadSaleALll.Abort();
+                this.threadSaleAll.Abort();
             }
         }
     }
