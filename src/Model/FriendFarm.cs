@@ -43,15 +43,15 @@ namespace QQ.Model
         /// <summary>
         /// 金额
         /// </summary>
-        private int Money;
+        private int money;
         /// <summary>
         /// Money and UserId are JsonIgnore'd, so they are never read from or written to JSON.
         /// </summary>
         [JsonIgnore]
-        public int money
+        public int Money
         {
-            get { return Money; }
-            set { Money = value; }
+            get { return money; }
+            set { money = value; }
         }
         /// <summary>
         /// 好友QQ

@@ -158,7 +158,7 @@ namespace QQ.UI
                     {
                         try
                         {
-                            bool isNew = false;
+                            bool isOnList = false;
                             int position = 0;
                             foreach (FarmlandStatus f in ListFarmLandHarvest)
                             {
@@ -169,12 +169,12 @@ namespace QQ.UI
                                 {
                                     if (ListFarmLandHarvest.Count - 1 >= position && ListFarmLandHarvest_Temp.Count - 1 >= i)
                                         ListFarmLandHarvest[position] = ListFarmLandHarvest_Temp[i];
-                                    isNew = true;
+                                    isOnList = true;
                                     break;
                                 }
                                 position++;
                             }
-                            if (!isNew)
+                            if (!isOnList)
                                 ListFarmLandHarvest.Add(CloneFarmLand(tmpFarmlandStatus));
                         }
                         catch (Exception) { }
