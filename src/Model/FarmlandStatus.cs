@@ -205,16 +205,12 @@ namespace QQ.Model
             get
             {
                 string haverstTimeLeaest = string.Empty;
-                // Reads through Time so the product lookup runs before the local copy shadows the
-                // field.
-                int time = this.Time;
                 TimeSpan ts1 = new TimeSpan(HttpHelper.dt1970.Ticks);
                 TimeSpan ts2 = new TimeSpan(DateTime.Now.Ticks);
                 int nowtime = (int)(ts2.Subtract(ts1).TotalSeconds);
-                int growtime = grownTime;
                 // remaining = Time - (now + HttpHelper.TimeSpanServer - GrownTime). With Time
                 // 14400 and 4000 s elapsed this gives 10400, shown as "02:53:20".
-                int remainTimeSecond = Convert.ToInt32(time - (nowtime + HttpHelper.TimeSpanServer - growtime));
+                int remainTimeSecond = this.Time - (nowtime + HttpHelper.TimeSpanServer - grownTime);
 
                 if (remainTimeSecond > 0)
                 {

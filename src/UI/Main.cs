@@ -149,12 +149,11 @@ namespace QQ.UI
                     if (g > ListFarmLandHarvest_Temp.Count - 1)
                         break;
                     FarmlandStatus tmpFarmlandStatus = ListFarmLandHarvest_Temp[g];
-                    int growTime = tmpFarmlandStatus.Time;
                     // Remaining time is Time minus the seconds elapsed since GrownTime, where
                     // "now" is the seconds since HttpHelper.dt1970 plus TimeSpanServer. For
                     // example, Time 3600 with 1000 s elapsed leaves 2600, so the entry is kept.
                     // Entries with zero or less left are not merged.
-                    if (Convert.ToInt32((growTime) - (((int)((DateTime.Now - HttpHelper.dt1970).TotalSeconds)) + HttpHelper.TimeSpanServer - tmpFarmlandStatus.GrownTime)) > 0)
+                    if (tmpFarmlandStatus.Time - ((int)(DateTime.Now - HttpHelper.dt1970).TotalSeconds + HttpHelper.TimeSpanServer - tmpFarmlandStatus.GrownTime) > 0)
                     {
                         try
                         {
@@ -360,7 +359,6 @@ namespace QQ.UI
             try
             {
                 Thread.Sleep(600000);
-                List<string> tempList = new List<string>();
             }
             catch
             {

@@ -2,7 +2,6 @@ using QQ.Common;
 using QQ.Bussiness;
 using QQ.Model;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -95,7 +94,7 @@ namespace QQ.UI
             }
             // Invoke blocks until BindUI has run on the UI thread, because grid and label may only
             // be touched there.
-            base.Invoke(new Action<bool>(this.BindUI), new object[] { false });
+            base.Invoke(new Action<bool>(this.BindUI), false);
         }
 
         private void BindUI(bool bit)
@@ -141,7 +140,7 @@ namespace QQ.UI
             {
                 string str = string.Empty;
                 int num = 0;
-                foreach (DataGridViewRow row in (IEnumerable)this.dgStore.Rows)
+                foreach (DataGridViewRow row in this.dgStore.Rows)
                 {
                     try
                     {
@@ -359,7 +358,7 @@ namespace QQ.UI
                 Log.LogError("卖出时出错:" + exception.Message);
                 this.result = new ResultBase { Direction = exception.Message };
             }
-            base.Invoke(new Action<bool>(this.SetUI), new object[] { false });
+            base.Invoke(new Action<bool>(this.SetUI), false);
             // The reload refreshes rows and the total after the message box is closed.
             this.Bind();
         }
@@ -382,7 +381,7 @@ namespace QQ.UI
                 Log.LogError("全部卖出时出错:" + exception.Message);
                 this.result = new ResultBase { Direction = exception.Message };
             }
-            base.Invoke(new Action<bool>(this.SetUI), new object[] { true });
+            base.Invoke(new Action<bool>(this.SetUI), true);
             this.Bind();
         }
 
@@ -408,7 +407,7 @@ namespace QQ.UI
                 {
                     // The farm message uses the row's own amount and total, not values from the
                     // result.
-                    MessageBox.Show(string.Concat(new object[] { "成功卖出", this.store.Amount, "个", this.store.CName, " 获得", this.store.Total.ToString(), "金钱!" }));
+                    MessageBox.Show("成功卖出" + this.store.Amount + "个" + this.store.CName + " 获得" + this.store.Total.ToString() + "金钱!");
                 }
                 else
                 {

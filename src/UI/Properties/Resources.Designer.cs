@@ -13,13 +13,10 @@ namespace QQ.UI.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                global::System.Resources.ResourceManager temp = resourceMan;
-                if (object.ReferenceEquals(temp, null)) {
-                    global::System.Resources.ResourceManager temp2 = new global::System.Resources.ResourceManager("QQ.UI.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp2;
-                    temp = temp2;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("QQ.UI.Properties.Resources", typeof(Resources).Assembly);
                 }
-                return temp;
+                return resourceMan;
             }
         }
 
