@@ -53,7 +53,7 @@ namespace QQ.UI
             // is fetched. It starts on Load, once the window has its handle for Invoke and the caller
             // has set isFarm and myUserId; the button text is chosen then too.
             this.thread = new Thread(new ThreadStart(this.Bind));
-            base.Load += delegate
+            this.Load += delegate
             {
                 if (!this.isFarm)
                 {
@@ -94,7 +94,7 @@ namespace QQ.UI
             }
             // Invoke blocks until BindUI has run on the UI thread, because grid and label may only
             // be touched there.
-            base.Invoke(new Action<bool>(this.BindUI), false);
+            this.Invoke(new Action<bool>(this.BindUI), false);
         }
 
         private void BindUI(bool bit)
@@ -228,12 +228,12 @@ namespace QQ.UI
             this.btnSale = new Button();
             this.groupBox2.SuspendLayout();
             ((ISupportInitialize)this.dgStore).BeginInit();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.groupBox2.Controls.Add(this.dgStore);
             this.groupBox2.ForeColor = Color.Green;
             this.groupBox2.Location = new Point(12, 12);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(0x169, 0x17e);
+            this.groupBox2.Size = new Size(361, 382);
             this.groupBox2.TabIndex = 6;
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "我的仓库(加载中...)";
@@ -248,7 +248,7 @@ namespace QQ.UI
             this.dgStore.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Sunken;
             style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             style.BackColor = SystemColors.Control;
-            style.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            style.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             style.ForeColor = SystemColors.WindowText;
             style.SelectionBackColor = SystemColors.Highlight;
             style.SelectionForeColor = SystemColors.HighlightText;
@@ -258,24 +258,24 @@ namespace QQ.UI
             this.dgStore.Columns.AddRange(new DataGridViewColumn[] { this.dataGridViewTextBoxColumn1, this.dataGridViewTextBoxColumn2, this.dataGridViewTextBoxColumn3, this.dataGridViewTextBoxColumn4, this.Total });
             style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             style2.BackColor = SystemColors.Window;
-            style2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            style2.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             style2.ForeColor = Color.Green;
             style2.SelectionBackColor = SystemColors.Highlight;
             style2.SelectionForeColor = SystemColors.HighlightText;
             style2.WrapMode = DataGridViewTriState.False;
             this.dgStore.DefaultCellStyle = style2;
-            this.dgStore.GridColor = Color.FromArgb(0xec, 0xe9, 0xd8);
-            this.dgStore.Location = new Point(0x12, 20);
+            this.dgStore.GridColor = Color.FromArgb(236, 233, 216);
+            this.dgStore.Location = new Point(18, 20);
             this.dgStore.Name = "dgStore";
             this.dgStore.ReadOnly = true;
             this.dgStore.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             this.dgStore.RowHeadersVisible = false;
-            this.dgStore.RowTemplate.Height = 0x17;
+            this.dgStore.RowTemplate.Height = 23;
             this.dgStore.ShowCellErrors = false;
             this.dgStore.ShowCellToolTips = false;
             this.dgStore.ShowEditingIcon = false;
             this.dgStore.ShowRowErrors = false;
-            this.dgStore.Size = new Size(0x146, 0x15b);
+            this.dgStore.Size = new Size(326, 347);
             this.dgStore.TabIndex = 11;
             this.dgStore.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dgStore_CellMouseClick);
             this.dgStore.CellDoubleClick += new DataGridViewCellEventHandler(this.dgStore_CellDoubleClick);
@@ -285,7 +285,7 @@ namespace QQ.UI
             this.dataGridViewTextBoxColumn1.ReadOnly = true;
             this.dataGridViewTextBoxColumn1.Resizable = DataGridViewTriState.True;
             this.dataGridViewTextBoxColumn1.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.dataGridViewTextBoxColumn1.Width = 0x36;
+            this.dataGridViewTextBoxColumn1.Width = 54;
             this.dataGridViewTextBoxColumn2.DataPropertyName = "CName";
             style3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             this.dataGridViewTextBoxColumn2.DefaultCellStyle = style3;
@@ -309,32 +309,32 @@ namespace QQ.UI
             this.Total.Name = "Total";
             this.Total.ReadOnly = true;
             this.lblTotolPrice.AutoSize = true;
-            this.lblTotolPrice.Location = new Point(0x1c, 0x195);
+            this.lblTotolPrice.Location = new Point(28, 405);
             this.lblTotolPrice.Name = "lblTotolPrice";
             this.lblTotolPrice.Size = new Size(0, 12);
             this.lblTotolPrice.TabIndex = 8;
-            this.btnSale.Location = new Point(0x124, 400);
+            this.btnSale.Location = new Point(292, 400);
             this.btnSale.Name = "btnSale";
-            this.btnSale.Size = new Size(0x51, 0x17);
+            this.btnSale.Size = new Size(81, 23);
             this.btnSale.TabIndex = 9;
             this.btnSale.Text = "卖出选择项";
             this.btnSale.UseVisualStyleBackColor = true;
             this.btnSale.Click += new EventHandler(this.btnSale_Click_1);
-            this.BackColor = Color.FromArgb(0xec, 0xe9, 0xd8);
-            base.ClientSize = new Size(0x181, 0x1af);
-            base.Controls.Add(this.btnSale);
-            base.Controls.Add(this.lblTotolPrice);
-            base.Controls.Add(this.groupBox2);
-            base.Icon = (Icon)resources.GetObject("$this.Icon");
-            base.Name = "Store";
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterScreen;
+            this.BackColor = Color.FromArgb(236, 233, 216);
+            this.ClientSize = new Size(385, 431);
+            this.Controls.Add(this.btnSale);
+            this.Controls.Add(this.lblTotolPrice);
+            this.Controls.Add(this.groupBox2);
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
+            this.Name = "Store";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "我的仓库";
-            base.FormClosing += new FormClosingEventHandler(this.Store_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.Store_FormClosing);
             this.groupBox2.ResumeLayout(false);
             ((ISupportInitialize)this.dgStore).EndInit();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         private void Sale()
@@ -358,7 +358,7 @@ namespace QQ.UI
                 Log.LogError("卖出时出错:" + exception.Message);
                 this.result = new ResultBase { Direction = exception.Message };
             }
-            base.Invoke(new Action<bool>(this.SetUI), false);
+            this.Invoke(new Action<bool>(this.SetUI), false);
             // The reload refreshes rows and the total after the message box is closed.
             this.Bind();
         }
@@ -381,7 +381,7 @@ namespace QQ.UI
                 Log.LogError("全部卖出时出错:" + exception.Message);
                 this.result = new ResultBase { Direction = exception.Message };
             }
-            base.Invoke(new Action<bool>(this.SetUI), true);
+            this.Invoke(new Action<bool>(this.SetUI), true);
             this.Bind();
         }
 
