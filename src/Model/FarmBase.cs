@@ -30,10 +30,6 @@ namespace QQ.Model
             set { experice = value; }
         }
 
-        private int level;
-
-        private int maxExp;
-
         /// <summary>
         /// 当前等级
         /// </summary>
@@ -44,8 +40,7 @@ namespace QQ.Model
             {
                 // Exp is divided by 25 as an integer first. Level n starts at 100*n*(n+1) exp, so
                 // 600 exp gives sqrt(25)=5, (5-1)/2 = level 2.
-                level = Convert.ToInt32(Math.Floor((Math.Sqrt((experice / 25 + 1)) - 1) / 2));
-                return level;
+                return Convert.ToInt32(Math.Floor((Math.Sqrt((experice / 25 + 1)) - 1) / 2));
             }
         }
 
@@ -80,8 +75,7 @@ namespace QQ.Model
             get
             {
                 // Level n needs 200*(n+1) exp.
-                maxExp = 200 + this.Level * 200;
-                return maxExp;
+                return 200 + this.Level * 200;
             }
         }
     }
